@@ -24,11 +24,7 @@ public class HandleClose : MonoBehaviour {
         Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // Uses the clock second (0 to 59), not elapsed time.
         pr = System.DateTime.Now.Second;
-        // Only a click at second 55 or later arms check.
-        if (pr >= 55)
-        {
-            check = true;
-        }
+        check = true;
         Clamps.GetComponent<Animator>().SetTrigger("close");
 
     }
@@ -40,9 +36,8 @@ public class HandleClose : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         int cr = System.DateTime.Now.Second;
-        // For a click at second 55 the difference only reaches 5 at second 60; the value wraps
-        // back to 0, so the steps below do not run.
-        if (cr - pr >= 5 && check == true)
+        // The clock second wraps from 59 to 0, so the difference is taken modulo 60.
+        if ((cr - pr + 60) % 60 >= 5 && check == true)
         {
             stitch.SetActive(true);
             needle.SetActive(true);

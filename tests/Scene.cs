@@ -48,5 +48,20 @@ public abstract class Scene
         return script;
     }
 
+    /// <summary>Presses at one point, drags to another and lets go.</summary>
+    protected static void Drag(float x, float y, float toX, float toY)
+    {
+        Engine.Press(x, y);
+        Engine.MoveTo(toX, toY);
+        Engine.Release();
+    }
+
+    /// <summary>A stand-in of the field's own that starts hidden.</summary>
+    protected static GameObject Hide(GameObject o)
+    {
+        o.SetActive(false);
+        return o;
+    }
+
     protected static int Count(GameObject o, string trigger) => o.GetComponent<Animator>().triggers.FindAll(t => t == trigger).Count;
 }
