@@ -97,7 +97,7 @@ public class Needle : MonoBehaviour
             }
 
             
-            if (!prepared)
+            if (prepared)
             {
                 if (m <= 9 && m > 0)
                 {
