@@ -41,9 +41,6 @@ public class Cutter:MonoBehaviour {
 		
 	void OnMouseDown()
 	{
-		// Set before the test below, so that block never runs and the offset keeps its default of
-		// zero.
-		detected = true;
 		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		Debug.Log ("Inside");
 		if (!detected) {
