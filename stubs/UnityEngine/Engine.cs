@@ -12,7 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Engine seconds that one frame takes.</summary>
-        public const float step = 0.02f;
+        const float step = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
