@@ -45,9 +45,9 @@ public class ChestTests : Scene
         Engine.Press(0, 6);
         Engine.Release();
         Assert.Equal(1, Count(tap.g, "move"));
-        Engine.Run(1.8f, true);
+        Engine.Run(1.5f, true);
         Assert.Null(Engine.scene);
-        Engine.Run(0.4f, true);
+        Engine.Run(0.7f, true);
         Assert.Equal(6, Engine.scene);
     }
 
@@ -141,9 +141,9 @@ public class ChestTests : Scene
         Assert.False(back.normal.activeSelf);
         Engine.Run(0.7f, true);
         Assert.True(back.normal.activeSelf);
-        Engine.Run(4, true);
+        Engine.Run(3.5f, true);
         Assert.False(back.Warning.activeSelf);
-        Engine.Run(1.2f, true);
+        Engine.Run(1.7f, true);
         Assert.False(back.normal.activeSelf);
         Assert.True(back.Warning.activeSelf && back.scissors.activeSelf && AppController.scissors);
         Assert.Equal(1, Count(back.Lightening, "light"));

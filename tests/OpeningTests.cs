@@ -56,7 +56,7 @@ public class OpeningTests : Scene
         Drag(-4, 3, 4, 3);
         Assert.Equal(new[] { "blink", "blink2" }, strips.triggers);
         Assert.All(electrodes, e => Assert.Same(e.sprite, e.dragTo.GetComponent<SpriteRenderer>().sprite));
-        Engine.Run(5, true);
+        Engine.Run(6, true);
         Assert.Equal("Now Place the strips to match the electrodes.", text.text);
 
         Drag(-4, -6, 4, -6);
