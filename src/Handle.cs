@@ -63,7 +63,6 @@ public class Handle: MonoBehaviour {
 		// placement below has run.
 		if (yep) {
 			yep = false;
-			AppController.TOTAL_TIME = AppController.remaning;
 			gameObject.SetActive (false);
 		}
 

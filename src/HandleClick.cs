@@ -31,7 +31,6 @@ public class HandleClick: MonoBehaviour {
 		GetComponent<AudioSource> ().Play ();
         // This call only creates the iterator without StartCoroutine, so it causes no delay.
         waitAndLoad();
-        AppController.TOTAL_TIME = AppController.remaning;
 		cur = TimeDif.totalMilis (System.DateTime.Now);
 		next = true;
 		g.GetComponent<Animator> ().SetTrigger ("move");

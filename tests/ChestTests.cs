@@ -11,6 +11,7 @@ public class ChestTests : Scene
         ShowNurse.index = ShowNurse.i = 0;
         ShowNurse.check = true;
         Add<ShowNurse>(new GameObject("nurse"));
+        Add<CalculateTime>(new GameObject("timer")).time = new GameObject("clock").AddComponent<UnityEngine.UI.Text>();
         Clamp[] clamps = { Add<Clamp>(Obj("clamp1", -2, -2)), Add<Clamp>(Obj("clamp2", 2, -2)) };
         Handle handle = Add<Handle>(Obj("handle", 0, -5));
         handle.child = handle.gameObject;
@@ -47,8 +48,10 @@ public class ChestTests : Scene
         Assert.Equal(1, Count(tap.g, "move"));
         Engine.Run(1.5f, true);
         Assert.Null(Engine.scene);
+        float spent = Time.timeSinceLevelLoad;
         Engine.Run(0.7f, true);
         Assert.Equal(6, Engine.scene);
+        Assert.InRange(AppController.TOTAL_TIME, 360 - (int)(spent + 0.7f), 360 - (int)spent);
     }
 
     [Fact]
