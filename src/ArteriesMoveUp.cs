@@ -53,6 +53,7 @@ public class ArteriesMoveUp : MonoBehaviour{
 
 		if (Input.GetMouseButtonDown (0)) {
 			firstPressPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+			secondPressPos = firstPressPos;
 		}
 		if (Input.GetMouseButtonUp (0) || Input.GetKeyDown (KeyCode.Z)) {
 			secondPressPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);

@@ -44,7 +44,7 @@ public class Clamp: MonoBehaviour {
 			t.text = string.Empty;
 			nurse.SetActive (false);
 			AppController.nurseAssembleClamps = true;
-			Vector3 transv = new Vector3 (transform.rotation.x, transform.rotation.y, 0);
+			Vector3 transv = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 0);
 			// Clamped to x in [-3, 3] and y in [-3, 4] so the clamp cannot jump off screen.
 			transform.position = new Vector3( Mathf.Clamp(mousePosition.x,-3f,3f),Mathf.Clamp(mousePosition.y,-3,4),0);
 			transform.eulerAngles = transv;

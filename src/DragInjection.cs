@@ -38,12 +38,11 @@ public class DragInjection : MonoBehaviour
 	{
 		if (!detected)
 		{
-			// The -60 degree tilt is applied only on the first press. The x and y passed here are
-			// quaternion components, not Euler angles.
+			// The -60 degree tilt is applied only on the first press.
 			if (!once)
 			{
 				once = true;
-				this.gameObject.transform.eulerAngles = new Vector3(this.gameObject.transform.rotation.x,this.gameObject.transform.rotation.y,-60);
+				this.gameObject.transform.eulerAngles = new Vector3(this.gameObject.transform.eulerAngles.x,this.gameObject.transform.eulerAngles.y,-60);
 			}
 			Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Keeping the grab offset stops the object from snapping its centre to the pointer.

@@ -20,6 +20,7 @@ public class DragPeaceMaker : MonoBehaviour {
     string Message = "Drag the Pacemaker over heart.";
     public Text t;
     public GameObject d2;
+    bool typingHere;
     // Use this for initialization
     void Awake()
     {
@@ -31,7 +32,8 @@ public class DragPeaceMaker : MonoBehaviour {
     }
 
     /// <summary>
-    /// Starting the drag clears the chipDrag flag and hides the hint.
+    /// Starting the drag clears the chipDrag flag and stops and hides the hint, handing back the
+    /// shared typing flag if the hint holds it.
     /// </summary>
     private void OnMouseDown()
     {
@@ -39,6 +41,9 @@ public class DragPeaceMaker : MonoBehaviour {
         if (!detected)
         {
             AppController.chipDrag = false;
+            StopAllCoroutines();
+            if (typingHere)
+                AppController.typing = typingHere = false;
             t.text = string.Empty;
             d2.SetActive(false);
             offset = new Vector2(transform.position.x - point.x, transform.position.y - point.y);
@@ -85,7 +90,7 @@ public class DragPeaceMaker : MonoBehaviour {
         {
             yield return new WaitForSeconds(0.3f);
         }
-        AppController.typing = true;
+        AppController.typing = typingHere = true;
         t.text = string.Empty;
         foreach (char letter in Message.ToCharArray())
         {   
@@ -93,7 +98,7 @@ public class DragPeaceMaker : MonoBehaviour {
             yield return 0;
             yield return new WaitForSeconds(0.1f);
         }
-        AppController.typing = false;
+        AppController.typing = typingHere = false;
 
 
     }

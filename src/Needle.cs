@@ -56,7 +56,7 @@ public class Needle : MonoBehaviour
             sticker.SetActive(false);
             // Only the first pick-up gets here, because ready stays true afterwards.
             GameObject.Find("tool-box").SetActive(false);
-            this.gameObject.transform.eulerAngles = new Vector3(this.gameObject.transform.rotation.x, this.gameObject.transform.rotation.y, 45);
+            this.gameObject.transform.eulerAngles = new Vector3(this.gameObject.transform.eulerAngles.x, this.gameObject.transform.eulerAngles.y, 45);
             detected = true;
         }
 }
@@ -137,7 +137,7 @@ public class Needle : MonoBehaviour
        
 
 
-        // Both times are milliseconds since midnight.
+        // Both times are in milliseconds.
         if (TimeDif.totalMilis(DateTime.Now) - cur >= 100)
         {
             

@@ -42,6 +42,7 @@ public class RemoveArteries : MonoBehaviour {
         {
             //save began touch 2d point
             firstPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            secondPressPos = firstPressPos;
         }
         // Z also records the release point, so a swipe can be finished without a mouse-up.
         if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Z))

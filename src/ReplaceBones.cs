@@ -34,6 +34,7 @@ public class ReplaceBones : MonoBehaviour {
     bool stop;
     public GameObject cream;
     private int m; 
+    bool typingHere;
     // Use this for initialization
     void Awake()
     {
@@ -83,7 +84,8 @@ public class ReplaceBones : MonoBehaviour {
                     boneTray.GetComponent<AudioSource>().Play();
                     list.Add(i);
                     // On the fourth placement this object is deactivated, so the typing coroutine
-                    // it starts is stopped as well.
+                    // it starts is stopped as well, and the shared typing flag is handed back if one
+                    // of its coroutines holds it.
                     if (list.Count == 4)
                     {
                         gameObject.GetComponent<Collider2D>().enabled = false;
@@ -92,6 +94,8 @@ public class ReplaceBones : MonoBehaviour {
                         d2.SetActive(true);
                         StartCoroutine(TypeText());
                         d2.SetActive(false);
+                        if (typingHere)
+                            AppController.typing = typingHere = false;
                         gameObject.SetActive(false);
                     }
                     dragTo[i].SetActive(true);
@@ -130,7 +134,7 @@ public class ReplaceBones : MonoBehaviour {
         {
             yield return new WaitForSeconds(0.2f);
         }
-        AppController.typing = true;
+        AppController.typing = typingHere = true;
         t.text = string.Empty; 
         foreach (char letter in Message.ToCharArray())
         {
@@ -139,6 +143,6 @@ public class ReplaceBones : MonoBehaviour {
             yield return 0;
             yield return new WaitForSeconds(0.1f);
         }
-       AppController.typing = false;
+       AppController.typing = typingHere = false;
     }
 }

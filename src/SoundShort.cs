@@ -21,12 +21,9 @@ public class SoundShort
     {
         source = s;
         Sound = clip;
-        // Plays only on the frame Fire1 is pressed, at volume 0.7.
-        if (Input.GetButtonDown("Fire1"))
-        {
-            float volLowRange = .7f;
-            source.PlayOneShot(Sound, volLowRange);
-        }
+        // Plays once, at volume 0.7.
+        float volLowRange = .7f;
+        source.PlayOneShot(Sound, volLowRange);
     }
    
  

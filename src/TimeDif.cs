@@ -20,7 +20,7 @@ public class TimeDif
     {
         // Negative when d is earlier than cur.
         TimeSpan diff = d - cur;
-        long time = (diff.Days) * 24 * 60 * 60 * 1000 + (diff.Hours) * 60 * 60 * 1000 + (diff.Minutes) * 60 * 1000 +
+        long time = (long)(diff.Days) * 24 * 60 * 60 * 1000 + (diff.Hours) * 60 * 60 * 1000 + (diff.Minutes) * 60 * 1000 +
             (diff.Seconds) * 1000 + (diff.Milliseconds);
         return time;
     }
@@ -29,8 +29,7 @@ public class TimeDif
     public static long totalMilis(DateTime interval)
     {
 
-        // Date is dropped. 01:02:03.004 gives 3,723,004, and the count restarts at 0 each
-        // midnight.
-        return interval.Hour * 60 * 60 * 1000 + interval.Minute * 60 * 1000 + interval.Second * 1000 + interval.Millisecond;
+        // Counted from the start of year 1, so differences hold across midnight.
+        return interval.Ticks / TimeSpan.TicksPerMillisecond;
     }
 }

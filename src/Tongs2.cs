@@ -43,10 +43,11 @@ public class Tongs2: MonoBehaviour {
 			Debug.Log ("Inside detected "+detected);
 			float y = Mathf.Clamp(mousePosition.y + offset .y, -4.9f, 3f);
 			transform.position = new Vector3(mousePosition.x+offset.x, y, transform.position.z);
-			// Nothing here clears the overlap condition, so the sound restarts and sterilNow is
-			// set on every frame while dragging over the target.
+			// Nothing here clears the overlap condition, so sterilNow is set on every frame while
+			// dragging over the target; the sound starts again only once it has ended.
 			if (toRend.GetComponent<Collider2D>().bounds.Intersects (dragTo.GetComponent<Collider2D>().bounds) && AppController.second) {
-				dip.GetComponent<AudioSource> ().Play ();
+				if (!dip.GetComponent<AudioSource> ().isPlaying)
+					dip.GetComponent<AudioSource> ().Play ();
 				xrenderer.sprite = sprite;
 				AppController.sterilNow = true;
 			}

@@ -58,9 +58,7 @@ public class TypeWriterThread: MonoBehaviour
 			// Wait for time equal to letterPause
 			yield return new WaitForSeconds(letterPause);
 		}
-		// Thread.Sleep blocks the main thread, so the whole game freezes for one second, not just
-		// this coroutine.
-		Thread.Sleep (1000);
+		yield return new WaitForSeconds(1f);
 		textComp.text = string.Empty;
 		sor.PlayDelayed(2f);
 		// Typing spaces acts as a pause, 14 characters times 0.2 seconds plus frames, while the
@@ -88,7 +86,7 @@ public class TypeWriterThread: MonoBehaviour
 			// Wait for time equal to letterPause
 			yield return new WaitForSeconds(letterPause);
 		}
-		Thread.Sleep (1000);
+		yield return new WaitForSeconds(1f);
 		SceneManager.LoadScene(2);
 	}
 }

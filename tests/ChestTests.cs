@@ -107,6 +107,9 @@ public class ChestTests : Scene
 
         Drag(0, 0, 0, -3);
         Engine.Run(1.2f);
+        Engine.Press(0, 0);
+        Engine.Release();
+        Assert.False(remove.Arteries[1].GetComponent<Animator>().bools.ContainsKey("MoveDown"));
         Engine.Key(KeyCode.DownArrow);
         Assert.False(remove.Arteries[2].GetComponent<Animator>().bools.ContainsKey("MoveDown"));
         Engine.Run(1.2f);
@@ -137,9 +140,13 @@ public class ChestTests : Scene
         Hide(back.Warning);
         Hide(back.scissors);
         Engine.Frame();
-        Drag(0, -4, 0, 2);
+        Engine.Press(0, -4);
+        Engine.Run(0.5f);
+        Assert.Equal("", text.text);
+        Engine.MoveTo(0, 2);
+        Engine.Release();
         Assert.True(chip.dragTo.activeSelf);
-        Assert.False(chip.gameObject.activeSelf);
+        Assert.False(chip.gameObject.activeSelf || AppController.typing);
         Engine.Run(2.5f, true);
         Assert.False(back.normal.activeSelf);
         Engine.Run(0.7f, true);
@@ -209,7 +216,10 @@ public class ChestTests : Scene
 
         for (int i = 0; i < 3; i++)
         {
-            Drag(5, -3, 5, 0);
+            Engine.Press(5, -3);
+            Assert.False(up.Arteries[i].GetComponent<Animator>().bools.ContainsKey("MoveUp"));
+            Engine.MoveTo(5, 0);
+            Engine.Release();
             Assert.True(up.Arteries[i].GetComponent<Animator>().bools["MoveUp"]);
             Assert.Equal(i == 2, up.tongs.activeSelf);
         }
@@ -242,7 +252,7 @@ public class ChestTests : Scene
         }
         Engine.Release();
         Assert.True(replace.bonePaste.activeSelf && replace.cream.activeSelf);
-        Assert.False(replace.gameObject.activeSelf);
+        Assert.False(replace.gameObject.activeSelf || AppController.typing);
         Assert.Equal(3, Count(replace.tray, "movein"));
     }
 

@@ -12,6 +12,7 @@ public class OpeningTests : Scene
         Obj("bgmusic");
         GameObject intro = Obj("intro");
         Text line = intro.AddComponent<Text>();
+        AudioSource voice = intro.GetComponent<AudioSource>();
         intro.AddComponent<TypeWriterThread>();
         List<string> seen = new List<string>();
         for (int f = 0; f < 1500 && Engine.scene == null; f++)
@@ -21,6 +22,7 @@ public class OpeningTests : Scene
         }
         int question = seen.IndexOf("Am i gonna be Okay?"), answer = seen.IndexOf("Relax You will be fine.");
         Assert.InRange(question, 0, answer - 1);
+        Assert.Equal(2, voice.plays);
         Assert.Equal(2, Engine.scene);
     }
 

@@ -38,7 +38,7 @@ namespace AssemblyCSharp
 				} else if (i==9) {
 					MatchVessels (ref AppController.pasteBones, paste);
 				}
-			} else if(once && reset==false)
+			} else if(once)
 			{
 				i = 0;
 				m = 0;

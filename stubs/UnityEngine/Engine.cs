@@ -180,6 +180,8 @@ namespace UnityEngine
             routines.Add(r);
         }
 
+        internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
         static List<MonoBehaviour> Behaviours()
         {
             List<MonoBehaviour> all = new List<MonoBehaviour>();

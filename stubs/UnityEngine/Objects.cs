@@ -94,6 +94,8 @@ namespace UnityEngine
         /// <summary>Runs the coroutine to its first yield at once; the loop goes on with it each frame.</summary>
         public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Routine { owner = this, body = routine });
 
+        public void StopAllCoroutines() => Engine.Stop(this);
+
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -110,8 +112,6 @@ namespace UnityEngine
             get => parent == null ? localPosition : new Vector3(parent.position.x + localPosition.x, parent.position.y + localPosition.y, parent.position.z + localPosition.z);
             set => localPosition = parent == null ? value : new Vector3(value.x - parent.position.x, value.y - parent.position.y, value.z - parent.position.z);
         }
-
-        public Quaternion rotation => Quaternion.Euler(eulerAngles);
     }
 
     /// <summary>A box: its bounds stand on its transform, and a disabled one intersects nothing.</summary>

@@ -34,27 +34,6 @@ namespace UnityEngine
         public override string ToString() => "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-
-        /// <summary>Rotates about z, then x, then y, as the engine does; angles in degrees.</summary>
-        internal static Quaternion Euler(Vector3 angles)
-        {
-            double h = Math.PI / 360;
-            double sx = Math.Sin(angles.x * h), cx = Math.Cos(angles.x * h);
-            double sy = Math.Sin(angles.y * h), cy = Math.Cos(angles.y * h);
-            double sz = Math.Sin(angles.z * h), cz = Math.Cos(angles.z * h);
-            return new Quaternion
-            {
-                x = (float)(sx * cy * cz + cx * sy * sz),
-                y = (float)(cx * sy * cz - sx * cy * sz),
-                z = (float)(cx * cy * sz - sx * sy * cz),
-                w = (float)(cx * cy * cz + sx * sy * sz),
-            };
-        }
-    }
-
     public struct Color
     {
         public float r, g, b, a;
@@ -100,7 +79,7 @@ namespace UnityEngine
         Z,
     }
 
-    /// <summary>The left button is button 0 and "Fire1".</summary>
+    /// <summary>The left button is button 0.</summary>
     public static class Input
     {
         internal static bool held, down, up;
@@ -113,8 +92,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
 
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
-
-        public static bool GetButtonDown(string buttonName) => buttonName == "Fire1" && down;
     }
 
     public static class Debug
