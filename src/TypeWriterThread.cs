@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Threading;
 
 /// <summary>
 /// Types three messages letter by letter, then loads scene 2.
