@@ -2,7 +2,7 @@ using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 and 11 to 17: clamps, bones out, vessels, pacemaker, arteries, new heart, bones back, paste.</summary>
+/// <summary>Clamps, bones out, vessels, pacemaker, arteries, new heart, bones back, paste.</summary>
 public class ChestTests : Scene
 {
     [Fact]

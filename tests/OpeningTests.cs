@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 and 3 to 8: the intro, electrodes, monitor, sterilising, marking, cutting and suction.</summary>
+/// <summary>The intro, electrodes, monitor, sterilising, marking, cutting and suction.</summary>
 public class OpeningTests : Scene
 {
     [Fact]

@@ -2,7 +2,7 @@ using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20 to 23: the countdown, the exit dialog, ads and analytics, the looping sound.</summary>
+/// <summary>The countdown, the exit dialog, ads and analytics, the looping sound.</summary>
 public class SharedTests : Scene
 {
     [Fact]
