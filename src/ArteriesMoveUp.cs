@@ -49,8 +49,6 @@ public class ArteriesMoveUp : MonoBehaviour{
 	}
 	void Update()
 	{
-		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-
 		if (Input.GetMouseButtonDown (0)) {
 			firstPressPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 			secondPressPos = firstPressPos;

@@ -20,7 +20,6 @@ public class ButtonClick : MonoBehaviour {
 	}
 
 	void OnMouseDown(){
-		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		Debug.Log ("Inside");
 		if (!check) {
 			GetComponent<AudioSource> ().Play ();

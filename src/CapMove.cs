@@ -13,7 +13,6 @@ public class CapMove : MonoBehaviour
 
 	void OnMouseDown()
 	{
-		Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		print ("Cap Clicked");
 
 		gameObject.GetComponent<Animator>().SetTrigger("unCap");

@@ -23,7 +23,6 @@ public class HandleClick: MonoBehaviour {
 	void OnMouseDown()
 	{
 
-		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		Debug.Log ("Inside");
 		t.text = string.Empty;
 		ShowNurse.check = false; 
@@ -46,7 +45,6 @@ public class HandleClick: MonoBehaviour {
 
 	void Update()
 	{
-		Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// Compares wall-clock milliseconds; 2000 gives the animation and sound time to play before
 		// the scene changes.
 		if (next && TimeDif.totalMilis (System.DateTime.Now) - cur >= 2000) {

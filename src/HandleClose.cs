@@ -21,7 +21,6 @@ public class HandleClose : MonoBehaviour {
 
     private void OnMouseDown()
     {
-        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // Uses the clock second (0 to 59), not elapsed time.
         pr = System.DateTime.Now.Second;
         check = true;

@@ -48,7 +48,6 @@ public class Needle : MonoBehaviour
   
     void OnMouseDown()
     {
-        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         Debug.Log("Inside");
         if (!detected && !ready)
         {

@@ -35,7 +35,6 @@ public class RemoveArteries : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // The swipe is measured in screen pixels from press to release; a negative y difference
         // counts as a down swipe.
         if (Input.GetMouseButtonDown(0))

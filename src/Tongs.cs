@@ -44,7 +44,6 @@ public class Tongs: MonoBehaviour {
 			// not limited.
 			float y = Mathf.Clamp(mousePosition.y + offset .y, -4.9f, 3f);
 			transform.position = new Vector3(mousePosition.x+offset.x, y, transform.position.z);
-			float z = Mathf.Clamp(mousePosition.y+offset.y,-3f,3f);
 			// The check on AppController.second lets this fire only once, even if the colliders
 			// keep overlapping on later frames.
 			if (toRend.GetComponent<Collider2D>().bounds.Intersects (dragTo.GetComponent<Collider2D>().bounds) && !AppController.second) {
