@@ -25,8 +25,7 @@ public class BonesCut: MonoBehaviour {
 			boneCut = true;
 			AppController.bonesCount++;
 			// The x scale becomes 1, while y stays as it was.
-			Vector3 tempVect = new Vector3 (1, bone.transform.localScale.y, 0);
-			bone.transform.localScale = tempVect;
+			bone.transform.localScale = new Vector3 (1, bone.transform.localScale.y, 0);
 			t.text="Next Collider "+next.GetComponent<Collider2D>().enabled+"  bone "+i;
 			next.SetActive (true);
 			next.GetComponent<Collider2D> ().enabled = true;

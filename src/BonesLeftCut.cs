@@ -26,8 +26,7 @@ public class BonesLeftCut: MonoBehaviour {
 			b = true;
 			AppController.rightCount++;
 			// The x scale 0.97 matches what Cutter uses for the second set of bones.
-			Vector3 tempVect = new Vector3 (0.97f, bone.transform.localScale.y, 0);
-			bone.transform.localScale = tempVect;
+			bone.transform.localScale = new Vector3 (0.97f, bone.transform.localScale.y, 0);
 			bone.GetComponent<Collider2D> ().enabled = true;
 			hig.GetComponent<Animator> ().SetTrigger (i + "");
 			next.GetComponent<Collider2D> ().enabled = true;

@@ -22,9 +22,8 @@ public class CalculateTime : MonoBehaviour
 
         if (!end)
         {
-            float a = Time.timeSinceLevelLoad;
             // Truncates to whole seconds. At 12.7 s with 360 total, remaning is 348.
-            AppController.time_passed = (int)a;
+            AppController.time_passed = (int)Time.timeSinceLevelLoad;
             AppController.remaning = AppController.TOTAL_TIME - AppController.time_passed;
             time.text = "" + (int)(AppController.remaning) + "";
         }

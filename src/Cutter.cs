@@ -63,8 +63,7 @@ public class Cutter:MonoBehaviour {
 		// Four cuts flip the cutter horizontally, with x scale -1, and reset the count.
 		if (AppController.bonesCount == 4) {
 			AppController.bonesCount = 0;
-			Vector3 tempVect=new Vector3(-1,1,1);
-			transform.localScale=tempVect;
+			transform.localScale=new Vector3(-1,1,1);
 		}
 		if (AppController.rightCount == 4) {
 			GameObject.Find ("Tool").SetActive (false);
@@ -96,18 +95,16 @@ public class Cutter:MonoBehaviour {
 			if (cutBlade1.GetComponent<Collider2D> ().bounds.Intersects (bones [m].GetComponent<Collider2D> ().bounds) && !sets[m] && set) {
 				// The highlight trigger for the next bone is the index plus 2; cutting bone 0
 				// fires "2".
-				int temp = m + 2;
+				int trigger = m + 2;
 				AppController.bonesCount++;
 				GetComponent<AudioSource> ().Play ();
 				if (m < 4) {
-					Vector3 tempVect = new Vector3 (1, bones [m].transform.localScale.y, 0);
-					bonesTOsetScale [m].transform.localScale = tempVect;
+					bonesTOsetScale [m].transform.localScale = new Vector3 (1, bones [m].transform.localScale.y, 0);
 				} else {
-					Vector3 tempVect = new Vector3 (0.97f, bones [m].transform.localScale.y, 0);	
-					bonesTOsetScale [m-4].transform.localScale = tempVect;
+					bonesTOsetScale [m-4].transform.localScale = new Vector3 (0.97f, bones [m].transform.localScale.y, 0);
 				}
 				if(m<7){
-					highlighter.GetComponent<Animator> ().SetTrigger (temp + "");	
+					highlighter.GetComponent<Animator> ().SetTrigger (trigger + "");	
 				}else{
 					highlighter.GetComponent<Animator> ().SetTrigger ("back");	
 				}

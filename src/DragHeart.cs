@@ -87,9 +87,7 @@ public class DragHeart : MonoBehaviour {
         {
             placed = true;
 
-            Vector3 localpos = new Vector3(0.15f, 0.35f, 0.0f);
-
-            transform.localPosition = localpos;
+            transform.localPosition = new Vector3(0.15f, 0.35f, 0.0f);
         }
     
     }

@@ -57,8 +57,7 @@ public class DragMask : MonoBehaviour
 			{
 				GetComponent<AudioSource> ().Play ();
 				SpriteRenderer tempSprite = gameObject.GetComponent<SpriteRenderer>();
-				Color tempColor = new Color (tempSprite.color.r, tempSprite.color.g, tempSprite.color.b, 0f);
-				tempSprite.color = tempColor;
+				tempSprite.color = new Color (tempSprite.color.r, tempSprite.color.g, tempSprite.color.b, 0f);
 				// After deactivation Update stops running, which keeps this branch from firing
 				// twice.
 				gameObject.SetActive (false);

@@ -45,12 +45,10 @@ public class DragPaste : MonoBehaviour {
         // centre; y scale is kept.
         if (gameObject.transform.position.x > 0)
         {
-            Vector3 temp= new Vector3(-1, transform.localScale.y, 1);
-            transform.localScale = temp;
+            transform.localScale = new Vector3(-1, transform.localScale.y, 1);
         } else
         {
-            Vector3 temp = new Vector3(1, transform.localScale.y, 1);
-            transform.localScale = temp;
+            transform.localScale = new Vector3(1, transform.localScale.y, 1);
         }
 
         // The drag is gated by pasteDrag, which PasteBone clears while a paste is running.

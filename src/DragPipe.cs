@@ -58,8 +58,7 @@ public class DragPipe : MonoBehaviour
 			if (child.GetComponent<Collider2D>().bounds.Intersects (dragTo.GetComponent<Collider2D>().bounds))
 			{
 				SpriteRenderer tempSprite = gameObject.GetComponent<SpriteRenderer>();
-				Color tempColor = new Color (tempSprite.color.r, tempSprite.color.g, tempSprite.color.b, 0f);
-				tempSprite.color = tempColor;
+				tempSprite.color = new Color (tempSprite.color.r, tempSprite.color.g, tempSprite.color.b, 0f);
 				// The sprite is made transparent and then deactivated, so it stays hidden even if
 				// something reactivates it.
 				gameObject.SetActive (false);

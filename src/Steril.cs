@@ -22,8 +22,7 @@ public class Steril : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Color tmp = new Color(rend.color.r, rend.color.g, rend.color.b, s);
-        rend.color = tmp;
+        rend.color = new Color(rend.color.r, rend.color.g, rend.color.b, s);
         if (s >= 1f)
         {
 			// This runs every frame once s reaches 1. Clearing sterilNow stops s from growing any

@@ -12,17 +12,15 @@ public class TimeDif
 
     public long Difference(DateTime dt)
     {
-        long reslt = calculate(dt);
-        return reslt;
+        return calculate(dt);
     }
 
     private long calculate(DateTime d)
     {
         // Negative when d is earlier than cur.
         TimeSpan diff = d - cur;
-        long time = (long)(diff.Days) * 24 * 60 * 60 * 1000 + (diff.Hours) * 60 * 60 * 1000 + (diff.Minutes) * 60 * 1000 +
+        return (long)(diff.Days) * 24 * 60 * 60 * 1000 + (diff.Hours) * 60 * 60 * 1000 + (diff.Minutes) * 60 * 1000 +
             (diff.Seconds) * 1000 + (diff.Milliseconds);
-        return time;
     }
     
 
