@@ -22,18 +22,12 @@ public class AnaesthesiaTest : Scene
         Add<OnButtonClick>(button);
         Engine.Frame();
 
-        Engine.Press(-4, 0);
-        Engine.MoveTo(4, 0);
-        Engine.Release();
+        Drag(-4, 0, 4, 0);
         Assert.False(mask.activeSelf);
         Assert.Equal(1, Count(eyes, "eyesClosed"));
-        Engine.Press(-4, 3);
-        Engine.MoveTo(4, 3);
-        Engine.Release();
+        Drag(-4, 3, 4, 3);
         Assert.True(dragPipe.dragTo.activeSelf);
-        Engine.Press(-4, -3);
-        Engine.MoveTo(4, -3);
-        Engine.Release();
+        Drag(-4, -3, 4, -3);
         Assert.Equal(1, Count(injection.injectStart, "injectNow"));
         Assert.Equal(new[] { "pipeBlink", "moveToIdle", "machineMove", "maskBlink" }, machine.GetComponent<Animator>().triggers);
 
